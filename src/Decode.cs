@@ -41,22 +41,20 @@ namespace CW_Decoder
 			m_SatelliteName = name;
 			switch( m_SatelliteName.ToLower() )
 			{
-				// Here m_adref_comm is left unchanged, so it keeps whatever an earlier satellite
-				// or setter left, or 0 on a fresh instance.
 				case "xi-iv":
 					m_adref_obc = m_default_adref_obc = 4.77;
 					m_default_adref_comm = 5.0;
+					m_adref_comm = 5.0;
 					break;
 				case "xi-v":
 					m_adref_obc = m_default_adref_obc = 4.5;
 					m_default_adref_comm = 4.8;
 					m_adref_comm = 4.8;
 					break;
-				// Names not listed, including "prism", get 5.0 V references; as in the xi-iv case,
-				// the working comm reference is not reset.
 				default:
 					m_adref_obc = m_default_adref_obc = 5.0;
 					m_default_adref_comm = 5.0;
+					m_adref_comm = 5.0;
 					break;
 			}
 		}
@@ -71,11 +69,12 @@ namespace CW_Decoder
 		}
 		
 		/// <summary>
-		/// Leaves the name at "xi-v" but every reference voltage at 0, so all voltage readings come
-		/// out 0.000 until SetSatellite or the setters are called.
+		/// Applies the default satellite, "xi-v", through SetSatellite, so its reference voltages
+		/// are set.
 		/// </summary>
 		public Decode()
 		{
+			SetSatellite( m_SatelliteName );
 		}
 		
 		public double adref_obc
