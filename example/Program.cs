@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using CW_Decoder;
 
 namespace CW_Decoder.Example
 {

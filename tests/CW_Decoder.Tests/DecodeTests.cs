@@ -1,5 +1,4 @@
 using System.Collections;
-using CW_Decoder;
 using Xunit;
 
 namespace CW_Decoder.Tests
